@@ -29,7 +29,7 @@ public class game_pic : System.Web.UI.Page, IRequiresSessionState
             System.Net.WebClient client = new System.Net.WebClient();
 
             System.Drawing.Bitmap image =
-                new System.Drawing.Bitmap(System.Drawing.Image.FromStream(client.OpenRead(url)));
+                new System.Drawing.Bitmap(System.Drawing.Image.FromStream(new System.IO.MemoryStream(client.DownloadData(url))));
 
             image.Save(Response.OutputStream, System.Drawing.Imaging.ImageFormat.Jpeg);
             Response.End();

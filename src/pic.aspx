@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Src="pic.aspx.cs" Inherits="game_pic" %>
