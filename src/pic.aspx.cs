@@ -28,11 +28,12 @@ public class game_pic : System.Web.UI.Page, IRequiresSessionState
         {
             System.Net.WebClient client = new System.Net.WebClient();
 
+            System.Drawing.Image source = System.Drawing.Image.FromStream(new System.IO.MemoryStream(client.DownloadData(url)));
             System.Drawing.Bitmap image =
-                new System.Drawing.Bitmap(System.Drawing.Image.FromStream(new System.IO.MemoryStream(client.DownloadData(url))));
+                new System.Drawing.Bitmap(source);
+            source.Dispose();
 
             image.Save(Response.OutputStream, System.Drawing.Imaging.ImageFormat.Jpeg);
-            Response.End();
 
             image.Dispose();
 
@@ -40,7 +41,9 @@ public class game_pic : System.Web.UI.Page, IRequiresSessionState
         }
         catch
         {
+            Response.StatusCode = 404;
         }
+        Response.End();
 
     }
 }
