@@ -16,7 +16,7 @@ public class game_pic : System.Web.UI.Page, IRequiresSessionState
         string img = Request.QueryString["img"];
         if (img != "" && img != null)
         {
-            url = "http://img.gamecdn.example/" + img + "";
+            url = "http://img.gamecdn.example/" + img;
         }
         else
         {
