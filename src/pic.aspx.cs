@@ -12,7 +12,7 @@ public class game_pic : System.Web.UI.Page, IRequiresSessionState
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        string url = Request.Url.ToString();
+        string url;
         string img = Request.QueryString["img"];
         if (img != "" && img != null)
         {
